@@ -1,9 +1,6 @@
 namespace Lormebex.Common
 {
-	/// <summary>
-	/// The signed-in user. The program's sign-in is not part of this module:
-	/// the start stands in for it and sets Current from the OS account name.
-	/// </summary>
+	// The signed-in user; the start stands in for the sign-in and sets Current from the OS account name.
 	public class User
 	{
 		public static User Current;
