@@ -189,44 +189,44 @@ namespace Lormebex.KrokOdbyt
 			render.Font(Render.DefaultBoldFont);
 			render.Write("Budowa: ");
 			render.Font(Render.DefaultFont);
-			int d = GetInt(BUDOWA_KEY);
-			if (d == 1)
+			int budowa = GetInt(BUDOWA_KEY);
+			if (budowa == 1)
 				render.Write("symetryczna");
-			if (d == 2)
+			if (budowa == 2)
 				render.Write("niesymetryczna");
-			if (d == 3)
+			if (budowa == 3)
 				render.Write(GetString(BUDOWA_N_KEY));
 			render.NewLine();
 
 			render.Font(Render.DefaultBoldFont);
 			render.Write("Echostruktura strefy obwodowej: ");
 			render.Font(Render.DefaultFont);
-			int b = GetInt(JEDNORODNA_KEY);
-			if (b == 1)
+			int jednorodna = GetInt(JEDNORODNA_KEY);
+			if (jednorodna == 1)
 				render.Write("jednorodna");
-			if (b == 2)
+			if (jednorodna == 2)
 				render.Write("niejednorodna");
 			render.NewLine();
 
 			render.Font(Render.DefaultBoldFont);
 			render.Write("Echostruktura strefy centralnej i przejściowej: ");
 			render.Font(Render.DefaultFont);
-			int c = GetInt(ECHO_KEY);
-			if (c == 1)
+			int echo = GetInt(ECHO_KEY);
+			if (echo == 1)
 				render.Write("normoechogeniczna");
-			if (c == 2)
+			if (echo == 2)
 				render.Write("hiperechogeniczna");
-			if (c == 3)
+			if (echo == 3)
 				render.Write("hipoechogeniczna");
 			render.NewLine();
 
 			render.Font(Render.DefaultBoldFont);
 			render.Write("Podatność na ucisk strefy obwodowej: ");
 			render.Font(Render.DefaultFont);
-			int e = GetInt(PODATNOSC_KEY);
-			if (e == 1)
+			int podatnosc = GetInt(PODATNOSC_KEY);
+			if (podatnosc == 1)
 				render.Write("obecna");
-			if (e == 2)
+			if (podatnosc == 2)
 				render.Write("nieobecna " + GetString(PODATNOSC_N_KEY));
 			render.NewLine();
 
@@ -295,10 +295,10 @@ namespace Lormebex.KrokOdbyt
 			render.Font(Render.DefaultBoldFont);
 			render.Write("Przewód wytryskowy: ");
 			render.Font(Render.DefaultFont);
-			int a = GetInt(PRZEWOD_KEY);
-			if (a == 1)
+			int przewod = GetInt(PRZEWOD_KEY);
+			if (przewod == 1)
 				render.Write("widoczny");
-			if (a == 2)
+			if (przewod == 2)
 				render.Write("niewidoczny");
 			render.NewLine();
 

@@ -35,12 +35,12 @@ namespace Lormebex.KrokOdbyt
 		{
 			render.Write("lokalizacja: " + GetString(LOK_KEY));
 			render.Write(", wielkość: " + GetDouble(X_KEY).ToString(INV) + "\u00A0mm\u00A0x\u00A0" + GetDouble(Y_KEY).ToString(INV) + "\u00A0mm");
-			int e = GetInt(ECHO_KEY);
-			if (e == 1)
+			int echo = GetInt(ECHO_KEY);
+			if (echo == 1)
 				render.Write(", hipoechogeniczna");
-			if (e == 2)
+			if (echo == 2)
 				render.Write(", hiperechogeniczna");
-			if (e == 3)
+			if (echo == 3)
 				render.Write(", izoechogeniczna");
 			render.NewLine();
 			return render;
